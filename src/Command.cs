@@ -1,0 +1,7 @@
+namespace Assets.Plugins
+{
+    public enum Command
+    {
+        Null
+    }
+}
