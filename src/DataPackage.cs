@@ -36,13 +36,13 @@ namespace Assets.Plugins
             int nameLen = BitConverter.ToInt32(data, 4);
             int msgLen = BitConverter.ToInt32(data, 8);
             // Computed in long so a huge nameLen cannot overflow; a negative nameLen makes
-            // msgStart below 12, and below 0 if it is very negative.
+            // msgStart below 12, inside the header.
             long msgStart = 12L + nameLen;
             // The subtraction is done in long, and the check passes only if the name fits after
             // the 12-byte header.
             bool nameInvalid = nameLen > 0 && (long)nameLen > data.Length - 12L;
             // For example, nameLen 3 and msgLen 5 need at least 12 + 3 + 5 = 20 bytes.
-            bool msgInvalid = msgLen > 0 && (msgStart < 0 || msgStart + msgLen > data.Length);
+            bool msgInvalid = msgLen > 0 && (msgStart < 12 || msgStart + msgLen > data.Length);
             if (nameInvalid || msgInvalid)
             {
                 cmdCommand = Command.Null;
