@@ -40,7 +40,7 @@ namespace Assets.Plugins
             long msgStart = 12L + nameLen;
             // The subtraction is done in long, and the check passes only if the name fits after
             // the 12-byte header.
-            bool nameInvalid = nameLen > 0 && (long)nameLen > data.Length - 12L;
+            bool nameInvalid = nameLen > 0 && nameLen > data.Length - 12L;
             // For example, nameLen 3 and msgLen 5 need at least 12 + 3 + 5 = 20 bytes.
             bool msgInvalid = msgLen > 0 && (msgStart < 12 || msgStart + msgLen > data.Length);
             if (nameInvalid || msgInvalid)
